@@ -1,0 +1,25 @@
+using UnityEngine;
+using System.Collections;
+
+public class AirBubbleLoader : MonoBehaviour {
+    public GameObject myPrefab;
+
+    // Use this for initialization
+    void Start () {
+        StartCoroutine(LoadPref());
+    }
+
+    public IEnumerator LoadPref()
+    {
+        // One bubble spawns every 0.25 s and each lives 7 s, so about 28 exist at once.
+        yield return new WaitForSeconds(0.25f);
+        GameObject airPref = Instantiate(myPrefab) as GameObject;
+        airPref.transform.position = transform.position;
+        Destroy(airPref, 7f);
+        StartCoroutine(LoadPref());
+    }
+    // Update is called once per frame
+    void Update () {
+	
+	}
+}
