@@ -134,9 +134,8 @@ public class PausePage : MonoBehaviour {
 	void SwitchSound(GameObject hitObj)
 	{
 
-		// With no default, a missing key reads as empty and falls to the else branch, which stores
-		// ON.
-		if(PlayerPrefs.GetString("IsSound")=="ON")
+		// A missing key counts as ON, as in CheckSound, so the first switch turns the sound off.
+		if(PlayerPrefs.GetString("IsSound","ON")=="ON")
 		{
 			PlayerPrefs.SetString("IsSound","OFF");
 			AudioListener.volume =0;

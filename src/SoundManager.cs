@@ -24,7 +24,7 @@ public class SoundManager : MonoBehaviour {
 	void SwitchSound()
 	{
 
-		if(PlayerPrefs.GetString("IsSound")=="ON")
+		if(PlayerPrefs.GetString("IsSound","ON")=="ON")
 		{
 			PlayerPrefs.SetString("IsSound","OFF");
 			AudioListener.volume=0;
