@@ -1,0 +1,44 @@
+// Tests run the game through the example player, one fresh launch a test, never in parallel:
+// the engine stand-in and the scripts keep static state.
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+public abstract class PlayerTest
+{
+	readonly StringWriter output = new StringWriter ();
+	protected readonly Player player;
+
+	protected PlayerTest ()
+	{
+		player = new Player (output);
+	}
+
+	protected void Start (string scene)
+	{
+		player.Start (scene);
+	}
+
+	/// <summary>Runs the commands and returns what they printed.</summary>
+	protected string Run (params string[] commands)
+	{
+		int from = output.ToString ().Length;
+		foreach (string command in commands)
+			player.Run (command);
+		string printed = output.ToString ().Substring (from);
+		Assert.DoesNotContain ("Exception", printed);
+		return printed;
+	}
+
+	protected static GameObject Obj (string path)
+	{
+		return Player.Find (path);
+	}
+
+	protected static bool Shown (string name)
+	{
+		return GameObject.Find (name) != null;
+	}
+}
