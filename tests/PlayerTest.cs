@@ -37,8 +37,12 @@ public abstract class PlayerTest
 		return Player.Find (path);
 	}
 
-	protected static bool Shown (string name)
+	protected static bool Shown (string path)
 	{
-		return GameObject.Find (name) != null;
+		try {
+			return Player.Find (path);
+		} catch (System.ArgumentException) {
+			return false;
+		}
 	}
 }
