@@ -98,30 +98,20 @@ public class LevelTests : PlayerTest
 	}
 
 	[Theory]
-	[InlineData (1024, 768, 5.833f)]
-	[InlineData (1280, 720, 5)]
-	[InlineData (2000, 1000, 5)]
-	public void NarrowScreensWidenTheLevelCamera (int width, int height, float size)
-	{
-		Start ("MenuPage");
-		Run ("screen " + width + " " + height);
-		Host.LoadScene ("Level3");
-		Run ("wait 0.1");
-		Assert.Equal (size, Camera.main.orthographicSize, 3);
-		Assert.Equal (size - 5, Camera.main.transform.position.y, 3);
-	}
-
-	[Theory]
-	[InlineData (1024, 768, 5.833f)]
-	[InlineData (2048, 1536, 6)]
-	[InlineData (854, 480, 5)]
-	public void NarrowScreensWidenTheMenuCamera (int width, int height, float size)
+	[InlineData ("Level3", 1024, 768, 5.833f, 0.833f)]
+	[InlineData ("Level3", 1280, 720, 5, 0)]
+	[InlineData ("Level3", 2000, 1000, 5, 0)]
+	[InlineData ("MenuPage", 1024, 768, 5.833f, 0)]
+	[InlineData ("MenuPage", 2048, 1536, 6, 0)]
+	[InlineData ("MenuPage", 854, 480, 5, 0)]
+	public void NarrowScreensWidenTheCamera (string scene, int width, int height, float size, float y)
 	{
 		Start ("AboutPage");
 		Run ("screen " + width + " " + height);
-		Host.LoadScene ("MenuPage");
+		Host.LoadScene (scene);
 		Run ("wait 0.1");
 		Assert.Equal (size, Camera.main.orthographicSize, 3);
+		Assert.Equal (y, Camera.main.transform.position.y, 3);
 	}
 
 	[Theory]
