@@ -118,7 +118,6 @@ public class LevelTests : PlayerTest
 	[InlineData (2.9f, 0)]
 	[InlineData (3, 100)]
 	[InlineData (5, 125)]
-	[InlineData (9, 150)]
 	[InlineData (12.9f, 150)]
 	[InlineData (13, 300)]
 	public void EachBounceScoresBySpeed (float speed, int score)

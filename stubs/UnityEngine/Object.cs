@@ -45,11 +45,6 @@ namespace UnityEngine
 			return base.GetHashCode ();
 		}
 
-		public override string ToString ()
-		{
-			return name;
-		}
-
 		public static void Destroy (Object obj)
 		{
 			Engine.Destroy (obj, 0);
@@ -103,10 +98,6 @@ namespace UnityEngine
 		internal bool kept;
 		internal readonly List<Component> components = new List<Component> ();
 		Transform ownTransform;
-
-		public GameObject () : this ("New Game Object")
-		{
-		}
 
 		public GameObject (string name)
 		{
@@ -279,7 +270,7 @@ namespace UnityEngine
 	public class Coroutine
 	{
 		internal MonoBehaviour owner;
-		internal Stack<IEnumerator> routines = new Stack<IEnumerator> ();
+		internal IEnumerator routine;
 		internal double resumeAt;
 		internal int readyFrame;
 		internal bool done;

@@ -123,11 +123,9 @@ namespace UnityEngine
 	{
 		internal string appearMessage;
 		internal Dictionary<int, string> indexMessages = new Dictionary<int, string> ();
-		internal Dictionary<string, int> values = new Dictionary<string, int> ();
 
 		public void SetInteger (string name, int value)
 		{
-			values [name] = value;
 			string message;
 			if (name == "Index" && indexMessages.TryGetValue (value, out message))
 				SendMessage (message);
@@ -199,7 +197,6 @@ namespace UnityEngine
 
 	public class CircleCollider2D : Collider2D
 	{
-		public float radius = 0.5f;
 	}
 
 	public enum ForceMode2D
@@ -236,10 +233,6 @@ namespace UnityEngine
 		public Transform transform {
 			get { return gameObject.transform; }
 		}
-
-		public Collider2D collider {
-			get { return gameObject.GetComponent<Collider2D> (); }
-		}
 	}
 }
 
@@ -257,7 +250,7 @@ namespace UnityEngine.SceneManagement
 	{
 		public static void LoadScene (string name)
 		{
-			Engine.RequestLoad (Engine.sceneNames.IndexOf (name));
+			Engine.RequestLoad (name);
 		}
 	}
 }

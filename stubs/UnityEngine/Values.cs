@@ -29,8 +29,6 @@ namespace UnityEngine
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
-
-		public override string ToString () { return "(" + x.ToString ("F2") + ", " + y.ToString ("F2") + ")"; }
 	}
 
 	public struct Vector3
@@ -75,8 +73,6 @@ namespace UnityEngine
 		public override bool Equals (object other) { return other is Vector3 && this == (Vector3)other; }
 
 		public override int GetHashCode () { return x.GetHashCode () ^ y.GetHashCode () ^ z.GetHashCode (); }
-
-		public override string ToString () { return "(" + x.ToString ("F2") + ", " + y.ToString ("F2") + ", " + z.ToString ("F2") + ")"; }
 	}
 
 	/// <summary>Kept as its Euler angles: only the z angle matters here.</summary>
@@ -185,23 +181,18 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime;
-
-		public static float time {
-			get { return (float)Engine.time; }
-		}
 	}
 
 	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class Screen
 	{
 		public static int width = 1280;
 		public static int height = 800;
-		public static int sleepTimeout = SleepTimeout.SystemSetting;
+		public static int sleepTimeout;
 	}
 
 	/// <summary>In memory, for one launch.</summary>
@@ -238,9 +229,9 @@ namespace UnityEngine
 			get { return Engine.loadedIndex; }
 		}
 
-		public static void LoadLevel (string name) { Engine.RequestLoad (Engine.sceneNames.IndexOf (name)); }
+		public static void LoadLevel (string name) { Engine.RequestLoad (name); }
 
-		public static void LoadLevel (int index) { Engine.RequestLoad (index); }
+		public static void LoadLevel (int index) { Engine.RequestLoad (index, "" + index); }
 
 		public static void Quit () { Engine.Print ("quit"); }
 	}
@@ -289,7 +280,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public Collider collider;
 		public float distance;
 	}
 
@@ -318,7 +308,6 @@ namespace UnityEngine
 					continue;
 				found = true;
 				hit.transform = go.transform;
-				hit.collider = box;
 				hit.distance = distance;
 			}
 			return found;
