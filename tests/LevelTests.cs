@@ -41,9 +41,8 @@ public class LevelTests : PlayerTest
 	{
 		Start ("Level3");
 		Run ("wait 3.5");
-		Host.MoveMouse (640, 400);
-		Host.Press ();
-		for (int i = 0; i <= 10; i++) {
+		Press (640, 400);
+		for (int i = 1; i <= 10; i++) {
 			Host.MoveMouse (640 - 20 * i, 400 - 10 * i);
 			player.Frames (1);
 		}

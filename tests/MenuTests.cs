@@ -30,9 +30,7 @@ public class MenuTests : PlayerTest
 	{
 		Start ("MenuPage");
 		Run ("wait 0.1");
-		Host.MoveMouse (640, 480);
-		Host.Press ();
-		player.Frames (1);
+		Press (640, 480);
 		Assert.Equal ("playGlow", Obj ("play").GetComponent<SpriteRenderer> ().sprite.name);
 		Host.Release ();
 		player.Frames (1);
@@ -69,9 +67,7 @@ public class MenuTests : PlayerTest
 	{
 		Start ("ModeSelection");
 		Run ("wait 0.1");
-		Host.MoveMouse (640, 400);
-		Host.Press ();
-		player.Frames (1);
+		Press (640, 400);
 		Assert.Equal ("lockGlow", Obj ("lock2").GetComponent<Renderer> ().material.name);
 		Host.Release ();
 		Assert.DoesNotContain ("scene", Run ("wait 1"));

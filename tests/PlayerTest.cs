@@ -32,6 +32,14 @@ public abstract class PlayerTest
 		return printed;
 	}
 
+	/// <summary>Holds the mouse button down at a screen point for one frame.</summary>
+	protected void Press (float x, float y)
+	{
+		Host.MoveMouse (x, y);
+		Host.Press ();
+		player.Frames (1);
+	}
+
 	protected static GameObject Obj (string path)
 	{
 		return Player.Find (path);
