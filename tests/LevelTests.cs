@@ -70,9 +70,19 @@ public class LevelTests : PlayerTest
 	public void ADragFarToTheOtherSideTurnsTheKickerRound ()
 	{
 		Start ("Level3");
-		Run ("wait 3.5", "drag 640 400 900 400");
-		Assert.True (Shown ("Team1/MyPlayer2"));
-		Assert.False (Shown ("Team1/MyPlayer1"));
+		Run ("wait 3.5");
+		Press (640, 400);
+		for (int i = 1; i <= 10; i++) {
+			Host.MoveMouse (640 + 26 * i, 400);
+			player.Frames (1);
+		}
+		Assert.True (Shown ("Team1/MyPlayer2") && !Shown ("Team1/MyPlayer1"));
+		player.Frames (30);
+		for (int i = 1; i <= 10; i++) {
+			Host.MoveMouse (900 - 52 * i, 400);
+			player.Frames (1);
+		}
+		Assert.True (Shown ("Team1/MyPlayer1") && !Shown ("Team1/MyPlayer2"));
 	}
 
 	[Fact]
@@ -187,6 +197,7 @@ public class LevelTests : PlayerTest
 		Assert.Equal (": 125\n: 125", Obj ("score").GetComponent<TextMesh> ().text);
 		Assert.Equal (4, PlayerPrefs.GetInt ("Level"));
 		Assert.Equal ("false", PlayerPrefs.GetString ("IsLevelLockM1L4"));
+		Assert.DoesNotContain ("PausePage", Run ("key Escape", "look"));
 		Assert.Contains ("scene Level4", Run ("click continueUp", "wait 0.3"));
 	}
 
