@@ -46,8 +46,13 @@ public class Player
 
 	public void Frames (int count)
 	{
-		for (int i = 0; i < count; i++)
+		for (int i = 0; i < count && !Ended; i++)
 			Host.Frame (FrameTime);
+	}
+
+	/// <summary>The game has quit: no frame runs after the one it quit in.</summary>
+	public bool Ended {
+		get { return Host.Quit; }
 	}
 
 	public void Run (string line)
@@ -170,6 +175,9 @@ public class Player
 			string line = "  " + go.name;
 			for (Transform t = go.transform.parent; t != null; t = t.parent)
 				line = "  " + t.name + "/" + line.Substring (2);
+			line += " at " + Round (go.transform.position.x) + " " + Round (go.transform.position.y);
+			if (Round (go.transform.eulerAngles.z) != "0")
+				line += " rot " + Round (go.transform.eulerAngles.z);
 			GUIText text = go.GetComponent<GUIText> ();
 			TextMesh mesh = go.GetComponent<TextMesh> ();
 			if (text || mesh)
@@ -183,11 +191,19 @@ public class Player
 				line += " texture " + gui.texture.name;
 			else if (renderer && renderer.enabled && renderer.material)
 				line += " material " + renderer.material.name;
+			UnityEngine.UI.Image image = go.GetComponent<UnityEngine.UI.Image> ();
+			if (image)
+				line += " fill " + Round (image.fillAmount);
 			if (!counts.ContainsKey (line))
 				lines.Add (line);
 			counts [line] = counts.ContainsKey (line) ? counts [line] + 1 : 1;
 		}
 		foreach (string line in lines)
 			output.WriteLine (counts [line] > 1 ? line + " (x" + counts [line] + ")" : line);
+	}
+	/// <summary>At most two decimals, no trailing zeros, never -0.</summary>
+	static string Round (float value)
+	{
+		return (Math.Round ((double)value, 2) + 0.0).ToString (CultureInfo.InvariantCulture);
 	}
 }

@@ -8,7 +8,7 @@ static class Program
 		Player player = new Player (Console.Out);
 		player.Start (args.Length > 0 ? args [0] : "MenuPage");
 		string line;
-		while ((line = Console.ReadLine ()) != null && line.Trim () != "quit")
+		while (!player.Ended && (line = Console.ReadLine ()) != null && line.Trim () != "quit")
 			player.Run (line);
 	}
 }

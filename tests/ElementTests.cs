@@ -148,8 +148,9 @@ public class ElementTests : PlayerTest
 		Run ("wait 1");
 		Assert.Equal (5, Obj ("Runner").transform.position.x, 1);
 		Assert.Equal (-2, Obj ("Lift").transform.position.y, 1);
-		Assert.Equal (20, Obj ("Wheel").transform.eulerAngles.z, 0);
-		Assert.Equal (0, Obj ("Seat").transform.eulerAngles.z);
+		string look = Run ("look");
+		Assert.Contains ("  Wheel at 11 1 rot 20", look);
+		Assert.Contains ("  Wheel/Seat at 11.94 1.34" + System.Environment.NewLine, look);
 		Run ("wait 1");
 		Assert.InRange (Obj ("Swing").transform.eulerAngles.z, -1, 1);
 		Assert.True (Obj ("Flag").GetComponent<Animation> ().isPlaying);

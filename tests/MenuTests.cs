@@ -162,7 +162,9 @@ public class MenuTests : PlayerTest
 		Start ("ExitPage");
 		Assert.Contains ("scene MenuPage", Run ("wait 0.1", "click Nogui", "wait 0.1"));
 		Host.LoadScene ("ExitPage");
+		Assert.False (player.Ended);
 		Assert.Contains ("quit", Run ("wait 0.1", "click yesGUi"));
+		Assert.True (player.Ended);
 	}
 
 	[Fact]

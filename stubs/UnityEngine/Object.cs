@@ -319,9 +319,16 @@ namespace UnityEngine
 			value.children.Add (this);
 		}
 
+		/// <summary>The parent's position plus the local position turned by the parent's z angle.</summary>
 		public Vector3 position {
-			get { return parentTransform ? parentTransform.position + localPosition : localPosition; }
-			set { localPosition = parentTransform ? value - parentTransform.position : value; }
+			get { return parentTransform ? parentTransform.position + Turn (localPosition, parentTransform.eulerAngles.z) : localPosition; }
+			set { localPosition = parentTransform ? Turn (value - parentTransform.position, -parentTransform.eulerAngles.z) : value; }
+		}
+
+		static Vector3 Turn (Vector3 v, float degrees)
+		{
+			float a = degrees * Mathf.Deg2Rad;
+			return new Vector3 (v.x * Mathf.Cos (a) - v.y * Mathf.Sin (a), v.x * Mathf.Sin (a) + v.y * Mathf.Cos (a), v.z);
 		}
 
 		public Vector3 eulerAngles {
@@ -336,8 +343,7 @@ namespace UnityEngine
 
 		public void Translate (Vector3 v)
 		{
-			float a = eulerAngles.z * Mathf.Deg2Rad;
-			position += new Vector3 (v.x * Mathf.Cos (a) - v.y * Mathf.Sin (a), v.x * Mathf.Sin (a) + v.y * Mathf.Cos (a), v.z);
+			position += Turn (v, eulerAngles.z);
 		}
 
 		public void Rotate (Vector3 v)

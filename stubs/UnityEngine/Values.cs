@@ -233,7 +233,11 @@ namespace UnityEngine
 
 		public static void LoadLevel (int index) { Engine.RequestLoad (index, "" + index); }
 
-		public static void Quit () { Engine.Print ("quit"); }
+		public static void Quit ()
+		{
+			Engine.Print ("quit");
+			Engine.quit = true;
+		}
 	}
 
 	public static class Debug
