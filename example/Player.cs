@@ -176,8 +176,9 @@ public class Player
 			for (Transform t = go.transform.parent; t != null; t = t.parent)
 				line = "  " + t.name + "/" + line.Substring (2);
 			line += " at " + Round (go.transform.position.x) + " " + Round (go.transform.position.y);
-			if (Round (go.transform.eulerAngles.z) != "0")
-				line += " rot " + Round (go.transform.eulerAngles.z);
+			string angle = Round (go.transform.eulerAngles.z);
+			if (angle != "0")
+				line += " rot " + angle;
 			GUIText text = go.GetComponent<GUIText> ();
 			TextMesh mesh = go.GetComponent<TextMesh> ();
 			if (text || mesh)
@@ -201,6 +202,7 @@ public class Player
 		foreach (string line in lines)
 			output.WriteLine (counts [line] > 1 ? line + " (x" + counts [line] + ")" : line);
 	}
+
 	/// <summary>At most two decimals, no trailing zeros, never -0.</summary>
 	static string Round (float value)
 	{
