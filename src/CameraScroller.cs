@@ -15,8 +15,8 @@ public class CameraScroller : MonoBehaviour {
 	public void CameraPosUpdate()
 	{
 		// This maps the UI container's scroll offset to a world x position. For example,
-		// anchoredPosition.x = -4740 gives x = 0. The y value is negated on every call.
-		transform.position = new Vector3((-container.anchoredPosition.x-4740)*distance,-transform.position.y,transform.position.z);
+		// anchoredPosition.x = -4740 gives x = 0. The y value stays as it is.
+		transform.position = new Vector3((-container.anchoredPosition.x-4740)*distance,transform.position.y,transform.position.z);
 		if(setstate)
 		{
 			movement =true;

@@ -85,10 +85,12 @@ public class MenuTests : PlayerTest
 	public void AScrollWithinTheClickCancelsItAndMovesTheCamera ()
 	{
 		Start ("ModeSelection");
+		Camera.main.transform.position = new Vector3 (0, 1, -10);
 		string printed = Run ("click level_1", "scroll -100", "wait 1");
 		Assert.Contains ("Should Not Click", printed);
 		Assert.DoesNotContain ("scene", printed);
 		Assert.Equal (1.046f, Camera.main.transform.position.x, 3);
+		Assert.Equal (1, Camera.main.transform.position.y);
 	}
 
 	[Theory]
