@@ -29,9 +29,8 @@ public class LevelFailed : MonoBehaviour {
 		if (Input.GetMouseButtonDown (0)) {
 			RaycastHit onClick;
 			Ray cameraRay = thisCamera.ScreenPointToRay (Input.mousePosition);
-			// ~8 excludes layer mask bits 3, so the ray hits every layer except layer 3, not layer
-			// 8.
-			LayerMask ignoreLayer = 8;
+			// Layer 8 is IgnoreRaycast: the ray passes through what lies on it.
+			LayerMask ignoreLayer = 1 << 8;
 			ignoreLayer = ~ignoreLayer;
 			if(Physics.Raycast(cameraRay , out onClick , 1000f, ignoreLayer)) {
 				Debug.Log (onClick.transform.name);

@@ -71,7 +71,7 @@ public class LevelUp : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)){
 			RaycastHit hit;
 			Ray ray = thisCamera.ScreenPointToRay(Input.mousePosition);
-			LayerMask layer=LayerMask.NameToLayer("IgnoreRaycast");
+			LayerMask layer=1 << LayerMask.NameToLayer("IgnoreRaycast");
 			layer=~layer;
 			if (Physics.Raycast(ray, out hit,1000,layer)){
 				Debug.Log(hit.transform.name);

@@ -17,6 +17,15 @@ public class LevelTests : PlayerTest
 		return Obj (name).GetComponent<GUIText> ().text;
 	}
 
+	/// <summary>Lays an object on the IgnoreRaycast layer over a button, nearer the camera.</summary>
+	static void Cover (string button)
+	{
+		GameObject cover = new GameObject ("Cover");
+		cover.layer = LayerMask.NameToLayer ("IgnoreRaycast");
+		cover.AddComponent<BoxCollider> ();
+		cover.transform.position = Obj (button).transform.position + new Vector3 (0, 0, -1);
+	}
+
 	string Throw ()
 	{
 		return Run ("wait 3.5", "drag 640 400 440 300", "wait 0.4");
@@ -209,6 +218,7 @@ public class LevelTests : PlayerTest
 		Start ("Level3");
 		Throw ();
 		Run ("touch Net", "wait 3.2");
+		Cover (button);
 		Assert.Contains ("scene " + scene, Run ("click " + button, "wait 0.1"));
 	}
 
@@ -264,6 +274,7 @@ public class LevelTests : PlayerTest
 		Throw ();
 		Game.noOfBallToThrough = 1;
 		Run ("touch AreaBlocker", "wait 1");
+		Cover (button);
 		Assert.Contains ("scene " + scene, Run ("click " + button, "wait 0.1"));
 	}
 
