@@ -6,6 +6,7 @@ public class RopeAnimCont : MonoBehaviour {
 	public SpriteRenderer thisRenderer;
 	public bool shouldCallByOther;
 	public GameObject dollObj;
+	bool dollNear;
 	// Use this for initialization
 	void Start () {
 	
@@ -27,12 +28,12 @@ public class RopeAnimCont : MonoBehaviour {
 	void Update () {
 		Vector3 thisVal = transform.position - dollObj.transform.position;
 		Debug.Log(thisVal.magnitude);
-		// This check runs every frame, so while the doll stays within 1 unit a new animation
-		// coroutine starts each frame.
-		if(thisVal.magnitude < 1)
+		// The animation starts when the doll comes within 1 unit, and not again until it has left.
+		if(thisVal.magnitude < 1 && !dollNear)
 		{
 			StartCoroutine(StartAnimation());
 		}
+		dollNear = thisVal.magnitude < 1;
 	}
 	void OnCollisionEnter2D(Collision2D col)
 	{

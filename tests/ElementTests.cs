@@ -137,6 +137,10 @@ public class ElementTests : PlayerTest
 		Assert.False (Shown ("Rope") || Shown ("Bridge"));
 		Run ("touch snowdoll Snowman", "wait 0.1");
 		Assert.Equal ("snowman3", Obj ("Snowman").GetComponent<SpriteRenderer> ().sprite.name);
+		Obj ("Snowman").GetComponent<SpriteRenderer> ().sprite = null;
+		Obj ("snowdoll").transform.position = new Vector3 (16, -2.5f, 0);
+		Run ("wait 0.2");
+		Assert.Equal ("snowman3", Obj ("Snowman").GetComponent<SpriteRenderer> ().sprite.name);
 		Assert.Contains ("Found Some THing", Run ("touch Team2/MyPlayer1"));
 		Assert.True (Shown ("TeamMessage"));
 	}
