@@ -197,7 +197,7 @@ public class BallSoccer : MonoBehaviour
 			float angle = Mathf.Atan2 (forNo.y, forNo.x) * Mathf.Rad2Deg;
 			Vector3 tmpObjRot = new Vector3 (0, 0, angle);
 
-			transform.eulerAngles = tmpObjRot*Time.deltaTime;
+			transform.eulerAngles = tmpObjRot;
 			Vector3 diff = (startPosition)-( dragObj.transform.position);
 			// The arrow stretches with the drag only up to 1.5 units; past that it keeps its last
 			// length. Magnitude is never negative, so the lower bound always holds.
@@ -245,6 +245,7 @@ public class BallSoccer : MonoBehaviour
 	{
 		yield return new WaitForSeconds (0f);
 		if (ball) {
+			isBallThrown = true;
 			arrowDirection.transform.localScale = new Vector3 (0, 1, 1);
 			MyPlayerObj1.GetComponent<SingleAnimator> ().StartAnimation ();
 			MyPlayerObj2.GetComponent<SingleAnimator> ().StartAnimation ();
@@ -254,7 +255,6 @@ public class BallSoccer : MonoBehaviour
 			// Force is the drag reversed, so pulling down-left launches up-right; for example a
 			// 1-unit pull gives 25 × 3.55 ≈ 88.75 units of force.
 			ball.GetComponent<Rigidbody2D> ().AddForce (GetForceFrom2 (startPosition, dragObj.transform.position),ForceMode2D.Force);
-			isBallThrown = true;
 			if (MyPlayerObj1.activeInHierarchy) {
 				// The sign of followVal depends on which player is active, so it matches the
 				// direction that player kicks.
