@@ -53,6 +53,7 @@ public class CameraManager : MonoBehaviour {
 	void Start () {
 		playAreaLength = new Vector3 (minBoundery , transform.position.y, transform.position.z);
 		FindBallPoint ();
+		isStart = false;
 		StartCoroutine (StartTheGame ());
 		CheckResolution ();
 	}
@@ -113,8 +114,7 @@ public class CameraManager : MonoBehaviour {
 
 	//Move stuff
 	void FollowStuff(){
-		// isStart is static, so it still holds its value from the last scene until StartTheGame
-		// sets it after 3 seconds.
+		// isStart is cleared when each level's camera starts, and StartTheGame sets it 3 seconds later.
 		if(isStart == false){
 		if(targetObj){
 			// The camera eases toward a point 5 * minusVal units past the marker. A factor of

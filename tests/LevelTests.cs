@@ -244,7 +244,7 @@ public class LevelTests : PlayerTest
 		LevelUp.rateCount = 5;
 		Throw ();
 		Assert.DoesNotContain ("Call7seasRatePage", Run ("touch Net", "wait 5.5"));
-		Run ("click retryUp", "wait 0.5");
+		Run ("click retryUp", "wait 3.5");
 		Assert.Contains ("ad Call7seasRatePage", Run ("drag 640 400 440 300", "wait 0.4", "touch Net", "wait 5.5"));
 		Assert.Equal (0, LevelUp.rateCount);
 	}
