@@ -17,6 +17,7 @@ public class LevelSelection : MonoBehaviour {
 	public Sprite LockSprite;
 	GUITexture currentTexture;
 	public Texture2D glowBackBtn;
+	Texture normalBackBtn;
 	public SpriteRenderer[] levels;
 	public SpriteRenderer[] locks;
 	public Camera thisCamera;
@@ -26,6 +27,7 @@ public class LevelSelection : MonoBehaviour {
 		GuiTextureSizer(bg, 1280, 800);
 		GuiTextureSizer(modeSelection, 483.6f, 58.800003f);
 		GuiTextureSizer(backBtn, 156f, 132f);
+		normalBackBtn = backBtn.texture;
 
 		CheckLocks();
 
@@ -59,7 +61,7 @@ public class LevelSelection : MonoBehaviour {
 		// Only the "back" texture has a reset case; any other name just clears currentTexture.
 		switch(currentTexture.name){
 			case "back":
-				backBtn.texture = glowBackBtn;
+				backBtn.texture = normalBackBtn;
 				break;	
 		}
 		currentTexture = null;

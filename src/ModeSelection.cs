@@ -11,6 +11,7 @@ public class ModeSelection : MonoBehaviour {
 	public GUITexture modeSelection;
 	public GUITexture backBtn;
 	public Texture2D glowBackBtn ;
+	Texture normalBackBtn;
 	GUITexture currentTexture;
 	public Camera thisCamera;
 	void Awake(){
@@ -29,6 +30,7 @@ public class ModeSelection : MonoBehaviour {
 		GuiTextureSizer(bg, 1280, 800);
 		GuiTextureSizer(modeSelection, 483.6f, 58.800003f);
 		GuiTextureSizer(backBtn, 156f, 132f);
+		normalBackBtn = backBtn.texture;
 	}
 	void Update () {
 		CheckForButtonClick();
@@ -37,7 +39,7 @@ public class ModeSelection : MonoBehaviour {
 	void ResetToDefault(){
 		switch(currentTexture.name){
 			case "back":
-				backBtn.texture = glowBackBtn;
+				backBtn.texture = normalBackBtn;
 				break;	
 		}
 		currentTexture = null;
