@@ -62,10 +62,10 @@ public class BazzarHandler : MonoBehaviour
 	{
 		yield return new WaitForSeconds (0.25f);
 
+		// Shrinks the collider to the pressed-button shape.
+		GetComponent<BoxCollider2D>().size = new Vector2 (0.47f, 0.25f);
 		for (int i = 0; i < Anim.Length; i++) {
 			 
-			// Shrinks the collider to the pressed-button shape.
-			GetComponent<BoxCollider2D>().size = new Vector2 (0.47f, 0.25f);
 			if (Anim [i]) {
 				Anim [i].enabled = true;
 			}
