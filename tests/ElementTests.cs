@@ -1,4 +1,4 @@
-// Jobs 16 to 21: the level elements of Level2 to Level7 of the example player.
+// The level elements of Level2 to Level7, through the example player.
 using UnityEngine;
 using Xunit;
 

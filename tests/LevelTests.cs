@@ -1,4 +1,4 @@
-// Jobs 7 to 15, playing Level3 (Level1 for the tutorial) through the example player.
+// Playing a level (Level3, and Level1 for the tutorial) through the example player.
 using UnityEngine;
 using Xunit;
 

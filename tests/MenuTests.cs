@@ -1,4 +1,4 @@
-// Jobs 1 to 6 and the menus' service calls (job 22), through the example player.
+// The menus, mode and level selection, and the menus' service calls, through the example player.
 using UnityEngine;
 using Xunit;
 
