@@ -13,7 +13,7 @@ public class AirBubbleLoader : MonoBehaviour {
     {
         // One bubble spawns every 0.25 s and each lives 7 s, so about 28 exist at once.
         yield return new WaitForSeconds(0.25f);
-        GameObject airPref = Instantiate(myPrefab) as GameObject;
+        GameObject airPref = Instantiate(myPrefab);
         airPref.transform.position = transform.position;
         Destroy(airPref, 7f);
         StartCoroutine(LoadPref());

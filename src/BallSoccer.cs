@@ -79,8 +79,7 @@ public class BallSoccer : MonoBehaviour
 	{
 		Debug.Log ("Me Enable");
 		if (GetComponent<OnCollisionObjDAct> ()) {
-			var dep = GetComponent<OnCollisionObjDAct> ();
-			dep.EnableMessage ();
+			GetComponent<OnCollisionObjDAct> ().EnableMessage ();
 			Debug.Log ("Found Some THing");
 		}
 	}
@@ -193,11 +192,10 @@ public class BallSoccer : MonoBehaviour
 		}
 		if (isPressed) {
 			 	
-			Vector3 forNo = (Vector3)GetForceFrom (startPosition, dragObj.transform.position);
+			Vector3 forNo = GetForceFrom (startPosition, dragObj.transform.position);
 			float angle = Mathf.Atan2 (forNo.y, forNo.x) * Mathf.Rad2Deg;
-			Vector3 tmpObjRot = new Vector3 (0, 0, angle);
 
-			transform.eulerAngles = tmpObjRot;
+			transform.eulerAngles = new Vector3 (0, 0, angle);
 			Vector3 diff = (startPosition)-( dragObj.transform.position);
 			// The arrow stretches with the drag only up to 1.5 units; past that it keeps its last
 			// length. Magnitude is never negative, so the lower bound always holds.
@@ -224,7 +222,7 @@ public class BallSoccer : MonoBehaviour
 	void createBall ()
 	{
 		
-		ball = Instantiate (BallPrefb)as GameObject;
+		ball = Instantiate (BallPrefb);
 		ball.GetComponent<SoccerBallMan> ().SetCurrentPlayer (currentPlayerObj);
 
 		ball.GetComponent<SoccerBallMan> ().currentBallPoint = this;

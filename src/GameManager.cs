@@ -173,7 +173,7 @@ public class GameManager : MonoBehaviour {
 		
 		if (GameObject.Find ("Goal(Clone)") == null) {
 			AudioSource.PlayClipAtPoint(Resources.Load("bggoal") as AudioClip , GameObject.FindWithTag ("MainCamera").transform.position);
-			GameObject GoalObj = Instantiate (Resources.Load ("Goal")) as GameObject;
+			Instantiate (Resources.Load ("Goal"));
 		}
 		// This waits 3 s so the goal celebration plays before the level-up screen.
 		yield return new WaitForSeconds(3f);

@@ -25,7 +25,7 @@ public class PipeUpLoader : MonoBehaviour {
 		{
 		// The int Random.Range excludes the max, so with min 0 and max 3 the picks are indices 0
 		// to 2, and max must not exceed prefObj.Length.
-		GameObject thisPipe = Instantiate (prefObj[Random.Range(randomRanMin,randomRanMax)]) as GameObject;	
+		GameObject thisPipe = Instantiate (prefObj[Random.Range(randomRanMin,randomRanMax)]);	
 		thisPipe.transform.position = transform.position;
 			Destroy(thisPipe, destroyingTime);
 		StartCoroutine(LoadPipes());
@@ -33,7 +33,7 @@ public class PipeUpLoader : MonoBehaviour {
 
 		else
 		{
-			GameObject thisPipe = Instantiate (prefab) as GameObject;
+			GameObject thisPipe = Instantiate (prefab);
 			thisPipe.transform.position = transform.position;
 			Destroy(thisPipe, destroyingTime);
 			StartCoroutine(LoadPipes());

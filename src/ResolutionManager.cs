@@ -67,9 +67,7 @@ public class ResolutionManager : MonoBehaviour {
 		// so 0.83 adds 0.83 units.
 		if(percentScale < 1)
 		{
-			float ySetter = percentScale;
-
-			if(ySetter >= 0.55f)
+			if(percentScale >= 0.55f)
 			{
 				Camera.main.transform.position = new Vector3(this.transform.position.x,percentScale,this.transform.position.z);
 			}

@@ -20,7 +20,7 @@ public class RopeAnimCont : MonoBehaviour {
 
 		for(int i =1;i<theSprite.Length;i++)
 		{
-			thisRenderer.sprite = theSprite[i] as Sprite;
+			thisRenderer.sprite = theSprite[i];
 			yield return new WaitForSeconds(.01f);
 		}
 	}
