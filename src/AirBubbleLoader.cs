@@ -13,9 +13,9 @@ public class AirBubbleLoader : MonoBehaviour {
     {
         // One bubble spawns every 0.25 s and each lives 7 s, so about 28 exist at once.
         yield return new WaitForSeconds(0.25f);
-        GameObject airPref = Instantiate(myPrefab);
-        airPref.transform.position = transform.position;
-        Destroy(airPref, 7f);
+        GameObject airBubble = Instantiate(myPrefab);
+        airBubble.transform.position = transform.position;
+        Destroy(airBubble, 7f);
         StartCoroutine(LoadPref());
     }
     // Update is called once per frame

@@ -192,8 +192,8 @@ public class BallSoccer : MonoBehaviour
 		}
 		if (isPressed) {
 			 	
-			Vector3 forNo = GetForceFrom (startPosition, dragObj.transform.position);
-			float angle = Mathf.Atan2 (forNo.y, forNo.x) * Mathf.Rad2Deg;
+			Vector3 force = GetForceFrom (startPosition, dragObj.transform.position);
+			float angle = Mathf.Atan2 (force.y, force.x) * Mathf.Rad2Deg;
 
 			transform.eulerAngles = new Vector3 (0, 0, angle);
 			Vector3 diff = (startPosition)-( dragObj.transform.position);
@@ -202,7 +202,7 @@ public class BallSoccer : MonoBehaviour
 			if (diff.magnitude >= -1.5f && diff.magnitude <= 1.5f) {
 				arrowDirection.transform.localScale = new Vector3 (-diff.magnitude, 1, 1);
 			}
-			setTrajectoryPoints (transform.position, forNo);
+			setTrajectoryPoints (transform.position, force);
 			ArrowDirectionHandle ();
 		}
 	}

@@ -18,7 +18,7 @@ public class BazzarHandler : MonoBehaviour
 	/// <summary>
 	/// Guards against repeat hits; after the first hit this buzzer never fires again.
 	/// </summary>
-	private bool hitCount;
+	private bool isHit;
 	public bool shouldNotSoccer;
 
 	// Use this for initialization
@@ -45,14 +45,14 @@ public class BazzarHandler : MonoBehaviour
 		// With shouldNotSoccer set, only a ButtonOpener can trigger this buzzer.
 		if (col.gameObject.tag == "SoccerBall" && !shouldNotSoccer) {
 			Debug.Log ("Its Executed");
-			if (!hitCount) {
-				hitCount = true;
+			if (!isHit) {
+				isHit = true;
 				StartCoroutine (StartAnimation ());
 			}
 		} else if (col.gameObject.tag == "ButtonOpener") {
 			Debug.Log ("Its Executed");
-			if (!hitCount) {
-				hitCount = true;
+			if (!isHit) {
+				isHit = true;
 				StartCoroutine (StartAnimation ());
 			}
 		}

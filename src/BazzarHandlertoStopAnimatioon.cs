@@ -17,7 +17,7 @@ public class BazzarHandlertoStopAnimatioon : MonoBehaviour
 	/// <summary>
 	/// Set on the first hit, so this buzzer fires once only.
 	/// </summary>
-	private bool hitCount;
+	private bool isHit;
 	public PendulumHalf[] pendul;
 
 
@@ -44,14 +44,14 @@ public class BazzarHandlertoStopAnimatioon : MonoBehaviour
 	{
 		if (col.gameObject.tag == "SoccerBall") {
 			Debug.Log ("Its Executed");
-			if (!hitCount) {
-				hitCount = true;
+			if (!isHit) {
+				isHit = true;
 				StartCoroutine (StartAnimation ());
 			}
 		} else if (col.gameObject.tag == "ButtonOpener") {
 			Debug.Log ("Its Executed");
-			if (!hitCount) {
-				hitCount = true;
+			if (!isHit) {
+				isHit = true;
 				StartCoroutine (StartAnimation ());
 			}
 		}

@@ -19,11 +19,11 @@ public class ExitPage : MonoBehaviour {
 		// Unity names instantiated copies with "(Clone)", so this finds a music object kept from
 		// an earlier scene and reuses it instead of starting a second copy.
 		if (GameObject.Find ("MenuBgSound(Clone)") == null) {
-			GameObject sceneController=Instantiate (Resources.Load ("MenuBgSound")) as GameObject;
-			sceneController.transform.position = Camera.main.transform.position;
+			GameObject bgSound=Instantiate (Resources.Load ("MenuBgSound")) as GameObject;
+			bgSound.transform.position = Camera.main.transform.position;
 		} else {
-			GameObject sceneController=GameObject.Find ("MenuBgSound(Clone)");
-			sceneController.transform.position = Camera.main.transform.position;	
+			GameObject bgSound=GameObject.Find ("MenuBgSound(Clone)");
+			bgSound.transform.position = Camera.main.transform.position;	
 		}	
 	}
 	void Start () {

@@ -31,12 +31,12 @@ public class HelpPage : MonoBehaviour
         // Instantiate adds "(Clone)" to the name. Reusing an existing copy keeps the menu music
         // from being duplicated.
         if(GameObject.Find("MenuBgSound(Clone)") == null){
-            GameObject backdrumsound = Instantiate(Resources.Load("MenuBgSound")) as GameObject;
-            backdrumsound.transform.position = Camera.main.transform.position;
+            GameObject bgSound = Instantiate(Resources.Load("MenuBgSound")) as GameObject;
+            bgSound.transform.position = Camera.main.transform.position;
         }
         else{
-            GameObject backdrumsound = GameObject.Find("MenuBgSound(Clone)");
-            backdrumsound.transform.position = Camera.main.transform.position;
+            GameObject bgSound = GameObject.Find("MenuBgSound(Clone)");
+            bgSound.transform.position = Camera.main.transform.position;
         }
     }
     void Call7seasGoogleAd(string type,string callTo) {

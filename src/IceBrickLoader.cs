@@ -11,9 +11,9 @@ public class IceBrickLoader : MonoBehaviour {
 		yield return new WaitForSeconds (0f);
 		// An ice brick spawns every 2.5 s, and each one is destroyed after 15 s, so at most about
 		// 6 exist at a time.
-		GameObject iceBreak = Instantiate (Resources.Load ("iceBrick")) as GameObject;
-		iceBreak.transform.position = transform.position;
-		Destroy (iceBreak, 15f);
+		GameObject iceBrick = Instantiate (Resources.Load ("iceBrick")) as GameObject;
+		iceBrick.transform.position = transform.position;
+		Destroy (iceBrick, 15f);
 		yield return new WaitForSeconds (2.5f);
 		StartCoroutine (LoadAndDestroy());
 	}

@@ -27,21 +27,21 @@ public class LevelFailed : MonoBehaviour {
 			currentObj = null;
 		}
 		if (Input.GetMouseButtonDown (0)) {
-			RaycastHit onClick;
+			RaycastHit hit;
 			Ray cameraRay = thisCamera.ScreenPointToRay (Input.mousePosition);
 			// Layer 8 is IgnoreRaycast: the ray passes through what lies on it.
 			LayerMask ignoreLayer = 1 << 8;
 			ignoreLayer = ~ignoreLayer;
-			if(Physics.Raycast(cameraRay , out onClick , 1000f, ignoreLayer)) {
-				Debug.Log (onClick.transform.name);
-				if(onClick.transform.name == "levelF"){
-					currentObj = onClick.transform.gameObject;
+			if(Physics.Raycast(cameraRay , out hit , 1000f, ignoreLayer)) {
+				Debug.Log (hit.transform.name);
+				if(hit.transform.name == "levelF"){
+					currentObj = hit.transform.gameObject;
 					currentObj.GetComponent <SpriteGlowHandler>().SetGlowSprite();
 					AudioSource.PlayClipAtPoint(Resources.Load("button") as AudioClip , GameObject.FindWithTag ("MainCamera").transform.position);
 					Application.LoadLevel("LevelSelection");
 				}
-				if(onClick.transform.name == "retryF"){
-					currentObj = onClick.transform.gameObject;
+				if(hit.transform.name == "retryF"){
+					currentObj = hit.transform.gameObject;
 					currentObj.GetComponent <SpriteGlowHandler>().SetGlowSprite();
 					// timeScale is restored before reloading in case the game was paused.
 					Time.timeScale = 1;
@@ -50,15 +50,15 @@ public class LevelFailed : MonoBehaviour {
 					Application.LoadLevel (Application.loadedLevel);
 					AudioSource.PlayClipAtPoint(Resources.Load("button") as AudioClip , GameObject.FindWithTag ("MainCamera").transform.position);
 				}
-				if(onClick.transform.name == "continueF"){
-					currentObj = onClick.transform.gameObject;
+				if(hit.transform.name == "continueF"){
+					currentObj = hit.transform.gameObject;
 					currentObj.GetComponent <SpriteGlowHandler>().SetGlowSprite();
 					Time.timeScale = 1;
 					GetComponent <Animator>().SetInteger ("Index" , 1);
 					AudioSource.PlayClipAtPoint(Resources.Load("button") as AudioClip , GameObject.FindWithTag ("MainCamera").transform.position);
 					Application.LoadLevel ("Level" + PlayerPrefs.GetInt ("Level"));
 				}
-				if(onClick.transform.name == "soundOnPause"){
+				if(hit.transform.name == "soundOnPause"){
 
 				}
 			}

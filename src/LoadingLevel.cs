@@ -7,8 +7,8 @@ public class LoadingLevel : MonoBehaviour
 	public GUITexture loadingText;
 	public GUIText dotText;
 	
-	float dignWidth = 1280;
-	float dignHeight = 800;
+	float designWidth = 1280;
+	float designHeight = 800;
 	
 	void Start()
 	{
@@ -75,6 +75,6 @@ public class LoadingLevel : MonoBehaviour
 	void SizeTo(GUITexture guitextureName, float textureWidth, float textureHeight)
 	{
 		// Scales design sizes from 1280x800 to the screen, e.g. 204x42 on 1920x1200 gives 306x63.
-		guitextureName.pixelInset = new Rect(0, 0, Screen.width*(textureWidth/dignWidth), Screen.height*(textureHeight/dignHeight));
+		guitextureName.pixelInset = new Rect(0, 0, Screen.width*(textureWidth/designWidth), Screen.height*(textureHeight/designHeight));
 	}
 }

@@ -26,14 +26,14 @@ public class RopeAnimCont : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		Vector3 thisVal = transform.position - dollObj.transform.position;
-		Debug.Log(thisVal.magnitude);
+		Vector3 dollOffset = transform.position - dollObj.transform.position;
+		Debug.Log(dollOffset.magnitude);
 		// The animation starts when the doll comes within 1 unit, and not again until it has left.
-		if(thisVal.magnitude < 1 && !dollNear)
+		if(dollOffset.magnitude < 1 && !dollNear)
 		{
 			StartCoroutine(StartAnimation());
 		}
-		dollNear = thisVal.magnitude < 1;
+		dollNear = dollOffset.magnitude < 1;
 	}
 	void OnCollisionEnter2D(Collision2D col)
 	{
