@@ -50,7 +50,7 @@ public class GameManager : MonoBehaviour {
 		ballCountText.alignment = TextAlignment.Center;
 		ballCountText.transform.position = new Vector3 (0.9560f,0.895f , 3);
 
-		GuiTextureSizer(inGamePanel , 1280 , 66);
+		GuiTextureSizer(inGamePanel , GUIPageWidth , 66);
 		GuiTextureSizer(pauseBtn , 156 , 132);
 
 		//Ballcount

@@ -15,7 +15,7 @@ public class HelpInGame : MonoBehaviour {
 
 
 	void Start () {
-		GuiTextureSizer(bg , 1280 , 800);
+		GuiTextureSizer(bg , GUIPageWidth , GUIPageHeight);
 		GuiTextureSizer(forwardGui , 163.20001f,139.20001f);
 		GuiTextureSizer(help1 , 720f,336f);
 		GuiTextureSizer(help2 , 720f,336f);

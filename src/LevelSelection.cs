@@ -24,7 +24,7 @@ public class LevelSelection : MonoBehaviour {
 	public RectTransform rectT;
 	void Start () {
 		Call7seasGoogleAd("B","Show");
-		GuiTextureSizer(bg, 1280, 800);
+		GuiTextureSizer(bg, GUIPageWidth, GUIPageHeight);
 		GuiTextureSizer(modeSelection, 483.6f, 58.800003f);
 		GuiTextureSizer(backBtn, 156f, 132f);
 		normalBackBtn = backBtn.texture;

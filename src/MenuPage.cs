@@ -30,7 +30,7 @@ public GUITexture leaderboard;
 		
 		// Stops the screen from dimming while the menu is open.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
-		GuiTextureSizer(bg, 1280, 800);
+		GuiTextureSizer(bg, GUIPageWidth, GUIPageHeight);
 		GuiTextureSizer(soundGui, 142.8f, 108.00001f);
 GuiTextureSizer(leaderboard, 71.5f, 60.5f);
 

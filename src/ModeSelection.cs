@@ -27,7 +27,7 @@ public class ModeSelection : MonoBehaviour {
 		}
 	}
 	void Start () {
-		GuiTextureSizer(bg, 1280, 800);
+		GuiTextureSizer(bg, GUIPageWidth, GUIPageHeight);
 		GuiTextureSizer(modeSelection, 483.6f, 58.800003f);
 		GuiTextureSizer(backBtn, 156f, 132f);
 		normalBackBtn = backBtn.texture;
