@@ -6,7 +6,7 @@ public class MessageActiver : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// No caller is shown here; turns on the linked TeamWorkMessage when it runs.
+	/// Turns on the linked TeamWorkMessage; no script calls it.
 	/// </summary>
 	void ActiveMessage(){
 		team.enabled=true;
